@@ -72,11 +72,11 @@ namespace ElveMex
 
             // Only the exact string "true" turns the server on; any other value or casing leaves
             // it off. The flag is set here because ProjectFinishedGenerating reads it later.
-            if (((string)vsApp.Globals.VariableValue["AddComServer"]) == "true")
+            if (((string)vsApp.Globals["AddComServer"]) == "true")
             {
                 bAddComServer = true;
-                replacementsDictionary["$com_server_guid$"] = (string)vsApp.Globals.VariableValue["$com_server_guid$"];
-                replacementsDictionary["$qbfc_version$"] = (string)vsApp.Globals.VariableValue["$qbfc_version$"];
+                replacementsDictionary["$com_server_guid$"] = (string)vsApp.Globals["$com_server_guid$"];
+                replacementsDictionary["$qbfc_version$"] = (string)vsApp.Globals["$qbfc_version$"];
                 // The hint path is the Common Program Files folder of the running process.
                 replacementsDictionary["$qbfc_dll_hint_path$"] = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
             }

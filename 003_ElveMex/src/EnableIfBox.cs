@@ -82,8 +82,12 @@ namespace ElveMex
 		}
 		public void setCheckedItems(Interop.QBFC10.ENEnabledIf[] val)
 		{
-            // This only adds checks and never clears existing ones. A condition missing from
-            // _qualifierIdx throws KeyNotFoundException.
+            // Checks exactly the given conditions: those of the item shown before are cleared. A
+            // condition missing from _qualifierIdx throws KeyNotFoundException.
+            for (int i = 0; i < this.getSettingsBox().Items.Count; i++)
+            {
+                this.getSettingsBox().SetItemChecked(i, false);
+            }
             foreach (Interop.QBFC10.ENEnabledIf setItemEnabledIf in val)
             {
                 this.getSettingsBox().SetItemChecked(this._qualifierIdx[setItemEnabledIf], true);

@@ -472,6 +472,10 @@ namespace ElveMex
 				menuType.Text = "SubMenu";
 
 				SubMenuType subMenu = (SubMenuType)treeView.SelectedNode.Tag;
+				visibleIf.setCheckedItems(subMenu.VisibleIf);
+				visibleIfNot.setCheckedItems(subMenu.VisibleIfNot);
+				enableIf.setCheckedItems(subMenu.EnableIf);
+				enableIfNot.setCheckedItems(subMenu.EnableIfNot);
 
 				return;
 			}

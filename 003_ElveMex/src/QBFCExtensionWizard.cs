@@ -168,30 +168,30 @@ namespace ElveMex
         {
             // The name comes from the "myprojectname" global rather than the generated safe name.
             // It is kept in projectName for ProjectFinishedGenerating.
-            replacementsDictionary["$safeprojectname$"] = (string)vsApp.Globals.VariableValue["myprojectname"];
-            projectName = (string)vsApp.Globals.VariableValue["myprojectname"];
+            replacementsDictionary["$safeprojectname$"] = (string)vsApp.Globals["myprojectname"];
+            projectName = (string)vsApp.Globals["myprojectname"];
 
             // Each value is read from the global with the same key and cast to string; a global
             // holding a non-string value makes the cast throw.
-            replacementsDictionary["$connection_type$"] = (string)vsApp.Globals.VariableValue["$connection_type$"];
-            replacementsDictionary["$open_mode$"] = (string)vsApp.Globals.VariableValue["$open_mode$"];
+            replacementsDictionary["$connection_type$"] = (string)vsApp.Globals["$connection_type$"];
+            replacementsDictionary["$open_mode$"] = (string)vsApp.Globals["$open_mode$"];
 
-            replacementsDictionary["$application_name$"] = (string)vsApp.Globals.VariableValue["$application_name$"];
-            replacementsDictionary["$application_id$"] = (string)vsApp.Globals.VariableValue["$application_id$"];
+            replacementsDictionary["$application_name$"] = (string)vsApp.Globals["$application_name$"];
+            replacementsDictionary["$application_id$"] = (string)vsApp.Globals["$application_id$"];
 
-            replacementsDictionary["$reg_key$"] = (string)vsApp.Globals.VariableValue["$reg_key$"];
-            replacementsDictionary["$subscription_guid$"] = (string)vsApp.Globals.VariableValue["$subscription_guid$"];
+            replacementsDictionary["$reg_key$"] = (string)vsApp.Globals["$reg_key$"];
+            replacementsDictionary["$subscription_guid$"] = (string)vsApp.Globals["$subscription_guid$"];
             
-            replacementsDictionary["$qbfc_version$"] = (string)vsApp.Globals.VariableValue["$qbfc_version$"];
+            replacementsDictionary["$qbfc_version$"] = (string)vsApp.Globals["$qbfc_version$"];
            
             // Only Applies to COM Server
             replacementsDictionary["$qbfc_dll_hint_path$"] = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
             
             // The same exact "true" test as the COM handler wizard, so both wizards agree when
             // reading the same global.
-            if (((string)vsApp.Globals.VariableValue["AddComServer"]) == "true")
+            if (((string)vsApp.Globals["AddComServer"]) == "true")
             {
-                replacementsDictionary["$com_server_guid$"] = (string)vsApp.Globals.VariableValue["$com_server_guid$"];
+                replacementsDictionary["$com_server_guid$"] = (string)vsApp.Globals["$com_server_guid$"];
                 replacementsDictionary["$using_com_server$"] = "using COMEventHandler;";
                 replacementsDictionary["$using_events_ref$"] = "using QBSDKEVENTLib;";
                 projectName.Replace(' ', '_');
@@ -202,15 +202,15 @@ namespace ElveMex
                 // stay.
                 bAddComServer = true;
                 replacementsDictionary["$logging_code$"] = LoggingCode;
-                replacementsDictionary["$generated_menu_code$"] = (string)vsApp.Globals.VariableValue["$generated_menu_code$"];
-                replacementsDictionary["$menu_events_registration_code$"] = (string)vsApp.Globals.VariableValue["$menu_events_registration_code$"];
-                replacementsDictionary["$menu_events_code$"] = (string)vsApp.Globals.VariableValue["$menu_events_code$"];
-                replacementsDictionary["$generated_data_code$"] = (string)vsApp.Globals.VariableValue["$generated_data_code$"];
-                replacementsDictionary["$data_events_registration_code$"] = (string)vsApp.Globals.VariableValue["$data_events_registration_code$"];
-                replacementsDictionary["$data_events_code$"] = (string)vsApp.Globals.VariableValue["$data_events_code$"];
-                replacementsDictionary["$generated_ui_code$"] = (string)vsApp.Globals.VariableValue["$generated_ui_code$"];
-                replacementsDictionary["$ui_events_registration_code$"] = (string)vsApp.Globals.VariableValue["$ui_events_registration_code$"];
-                replacementsDictionary["$ui_events_code$"] = (string)vsApp.Globals.VariableValue["$ui_events_code$"];
+                replacementsDictionary["$generated_menu_code$"] = (string)vsApp.Globals["$generated_menu_code$"];
+                replacementsDictionary["$menu_events_registration_code$"] = (string)vsApp.Globals["$menu_events_registration_code$"];
+                replacementsDictionary["$menu_events_code$"] = (string)vsApp.Globals["$menu_events_code$"];
+                replacementsDictionary["$generated_data_code$"] = (string)vsApp.Globals["$generated_data_code$"];
+                replacementsDictionary["$data_events_registration_code$"] = (string)vsApp.Globals["$data_events_registration_code$"];
+                replacementsDictionary["$data_events_code$"] = (string)vsApp.Globals["$data_events_code$"];
+                replacementsDictionary["$generated_ui_code$"] = (string)vsApp.Globals["$generated_ui_code$"];
+                replacementsDictionary["$ui_events_registration_code$"] = (string)vsApp.Globals["$ui_events_registration_code$"];
+                replacementsDictionary["$ui_events_code$"] = (string)vsApp.Globals["$ui_events_code$"];
             }
             else
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ElveMex.Dialog_Boxes.Advanced_Integration.Event_Datatypes;
 using Interop.QBFC10;
    
 namespace ElveMex.Dialog_Boxes.Data_Events
@@ -34,7 +33,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         static string _trigLabel = "Trigger";
         static string _opLabel = "Operation";
 
-        ButtonPress _btPressed;
+        ButtonPress _btPressed = ButtonPress.btCancel;
         string _sCode = "";
         private int _eventCount;
         

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// WinForms under Mono is not safe across threads: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Drives pages as a user would: reads their controls and plays steps on the forms they open.
+    /// </summary>
+    static class Ui
+    {
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static void Click(object owner, string name)
+        {
+            object control = Field<object>(owner, name);
+            if (control is ToolStripItem)
+                ((ToolStripItem)control).PerformClick();
+            else
+                ((Button)control).PerformClick();
+        }
+
+        public static void Select(Form page, Func<TreeView, TreeNode> node)
+        {
+            TreeView tree = Field<TreeView>(page, "treeView");
+            tree.SelectedNode = node(tree);
+        }
+
+        /// <summary>
+        /// Runs show, and each step on the next form that comes to the top meanwhile (a page, a
+        /// popup or a message box), in order; a step ends by closing its form or opening another.
+        /// A form that comes up after the steps, and any form still open after 30 seconds, is
+        /// closed so that no test hangs.
+        /// </summary>
+        public static void Run(Action show, params Action<Form>[] steps)
+        {
+            Timer timer = new Timer();
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            Form last = null;
+            bool lastHidden = false;
+            int next = 0;
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                if (last != null && !last.Visible)
+                    lastHidden = true;
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
+                if (DateTime.Now > deadline)
+                    Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Close());
+                if (top == null || (top == last && !lastHidden))
+                    return;
+                last = top;
+                lastHidden = false;
+                // Posted, not run here: a step that opens a modal form must not hold up the timer.
+                if (next < steps.Length)
+                    top.BeginInvoke(steps[next++], top);
+                else
+                    top.Close();
+            };
+            timer.Start();
+            try
+            {
+                show();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+    }
+}
