@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -43,11 +45,14 @@ namespace Tests
         /// <summary>
         /// Runs show, and each step on the next form that comes to the top meanwhile (a page, a
         /// popup or a message box), in order; a step ends by closing its form or opening another.
-        /// A form that comes up after the steps, and any form still open after 30 seconds, is
-        /// closed so that no test hangs.
+        /// A form that comes up after the steps or after a failed step, and any form still open
+        /// after 30 seconds, is closed so that no test hangs. Gives the titles of the forms that
+        /// came up; a step's failure is thrown once show has returned.
         /// </summary>
-        public static void Run(Action show, params Action<Form>[] steps)
+        public static List<string> Run(Action show, params Action<Form>[] steps)
         {
+            List<string> titles = new List<string>();
+            Exception failure = null;
             Timer timer = new Timer();
             DateTime deadline = DateTime.Now.AddSeconds(30);
             Form last = null;
@@ -65,11 +70,26 @@ namespace Tests
                     return;
                 last = top;
                 lastHidden = false;
-                // Posted, not run here: a step that opens a modal form must not hold up the timer.
-                if (next < steps.Length)
-                    top.BeginInvoke(steps[next++], top);
-                else
+                titles.Add(top.Text);
+                if (next == steps.Length || failure != null)
+                {
                     top.Close();
+                    return;
+                }
+                // Posted, not run here: a step that opens a modal form must not hold up the timer.
+                Action<Form> step = steps[next++];
+                top.BeginInvoke((Action)delegate
+                {
+                    try
+                    {
+                        step(top);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                        top.Close();
+                    }
+                });
             };
             timer.Start();
             try
@@ -80,6 +100,9 @@ namespace Tests
             {
                 timer.Dispose();
             }
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            return titles;
         }
     }
 }

@@ -63,7 +63,8 @@ namespace ElveMex
                 addLine("uiMgr.addUISubscription(ENCompanyFileEventOperation.cfeoClose);");
             }
 
-            addLine("\n            // Finally, execute the subscription...");
+            _sCode += "\n";
+            addLine("// Finally, execute the subscription...");
             addLine("uiMgr.subscribe();");
 
             return cleanseLineFeeds(_sCode);
