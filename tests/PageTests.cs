@@ -194,6 +194,9 @@ namespace Tests
             Assert.Equal(ButtonPress.btFinish, finish.buttonClick());
             Assert.False(Ui.Field<Button>(finish, "btNext").Enabled);
             Assert.Equal("Name: {\\b App}\\par\r\nMenu: {\\b none}\\par\r\n", finish.returnSummary());
+
+            Ui.Run(() => finish.ShowDialog(), page => page.Close());
+            Assert.Equal(ButtonPress.btCancel, finish.buttonClick());
         }
 
         [Fact]

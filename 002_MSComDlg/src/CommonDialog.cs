@@ -1,6 +1,4 @@
-using System;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 namespace MSComDlg
 {
@@ -40,7 +38,9 @@ namespace MSComDlg
 		/// Unadvises every sink helper's cookie and lets the connection point and the sink list
 		/// go. Before Init has found a connection point there is nothing to undo.
 		/// </summary>
+#pragma warning disable 0465 // Dispose calls this method by name; it is not the finalizer.
 		public void Finalize()
+#pragma warning restore 0465
 		{
 			Monitor.Enter(this);
 			try
