@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 using Interop.QBFC10;
 
 namespace ElveMex
@@ -18,29 +18,24 @@ namespace ElveMex
         };
 
         /// <summary>
-        /// Maps each list text to its condition; the list holds the texts in this order.
+        /// The condition of each list text, in the order of the list.
         /// </summary>
-        private Dictionary<string, TCondition> _qualifier = new Dictionary<string, TCondition>();
-        private List<TCondition> _qualifierIdx = new List<TCondition>();
+        private TCondition[] _conditions;
 
         /// <param name="conditions">One condition per text, in the order of the texts.</param>
         protected ConditionBox(int nTabIdx, string sLabel, params TCondition[] conditions) : base(nTabIdx, sLabel)
         {
-            for (int i = 0; i < _texts.Length; i++)
-            {
-                _qualifier.Add(_texts[i], conditions[i]);
-                _qualifierIdx.Add(conditions[i]);
-                getSettingsBox().Items.Add(_texts[i]);
-            }
+            _conditions = conditions;
+            getSettingsBox().Items.AddRange(_texts);
         }
 
         public TCondition[] getCheckedItems()
         {
-            TCondition[] val = new TCondition[getSettingsBox().CheckedItems.Count];
+            TCondition[] val = new TCondition[getSettingsBox().CheckedIndices.Count];
             int i = 0;
-            foreach (string sText in getSettingsBox().CheckedItems)
+            foreach (int idx in getSettingsBox().CheckedIndices)
             {
-                val[i++] = _qualifier[sText];
+                val[i++] = _conditions[idx];
             }
             return val;
         }
@@ -50,13 +45,10 @@ namespace ElveMex
         /// </summary>
         public void setCheckedItems(TCondition[] val)
         {
-            for (int i = 0; i < getSettingsBox().Items.Count; i++)
-            {
-                getSettingsBox().SetItemChecked(i, false);
-            }
+            clearSettings();
             foreach (TCondition condition in val)
             {
-                getSettingsBox().SetItemChecked(_qualifierIdx.IndexOf(condition), true);
+                getSettingsBox().SetItemChecked(Array.IndexOf(_conditions, condition), true);
             }
         }
     }

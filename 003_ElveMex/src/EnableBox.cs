@@ -36,5 +36,16 @@ namespace ElveMex
         {
             return clbSettings;
         }
+
+        /// <summary>
+        /// Unchecks every condition, so that a box shows only those of the entry loaded next.
+        /// </summary>
+        protected void clearSettings()
+        {
+            for (int i = 0; i < clbSettings.Items.Count; i++)
+            {
+                clbSettings.SetItemChecked(i, false);
+            }
+        }
     }
 }

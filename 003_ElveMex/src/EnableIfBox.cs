@@ -84,10 +84,7 @@ namespace ElveMex
 		{
             // Checks exactly the given conditions: those of the item shown before are cleared. A
             // condition missing from _qualifierIdx throws KeyNotFoundException.
-            for (int i = 0; i < this.getSettingsBox().Items.Count; i++)
-            {
-                this.getSettingsBox().SetItemChecked(i, false);
-            }
+            this.clearSettings();
             foreach (Interop.QBFC10.ENEnabledIf setItemEnabledIf in val)
             {
                 this.getSettingsBox().SetItemChecked(this._qualifierIdx[setItemEnabledIf], true);
