@@ -102,6 +102,7 @@ namespace Tests
             }
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
+            Assert.True(next == steps.Length, "Only " + next + " of the steps ran: " + string.Join(", ", titles));
             return titles;
         }
     }
