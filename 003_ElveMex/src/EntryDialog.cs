@@ -40,14 +40,13 @@ namespace ElveMex
             Controls.Add(chkAddComServer);
         }
 
-        private Label addLabel(string sText, int nTop)
+        private void addLabel(string sText, int nTop)
         {
             Label label = new Label();
             label.AutoSize = true;
             label.Location = new Point(12, nTop);
             label.Text = sText;
             Controls.Add(label);
-            return label;
         }
 
         private TextBox addTextBox(string sLabel, int nTop)
