@@ -89,6 +89,12 @@ namespace Tests
             Assert.Contains("Textual Name: {\\b Export}", summary);
             Assert.Contains("Submenu Name: {\\b Sync App}", summary);
             Assert.Contains("Event Tag: {\\b MergeTag}", summary);
+
+            // The last entry added went into the submenu, which is what carries the name.
+            Ui.Run(() => menu.AppName = "New App");
+            TreeNode subMenu = Ui.Field<TreeView>(menu, "treeView").Nodes[0].Nodes[1].Nodes[1];
+            Assert.Equal("New App", subMenu.Text);
+            Assert.DoesNotContain("New App", subMenu.Nodes[1].Text);
         }
 
         [Fact]
@@ -242,6 +248,14 @@ namespace Tests
             Assert.True(listDone.Enabled);
             Ui.Field<CheckBox>(list, "cbDelete").Checked = false;
             Assert.False(listDone.Enabled);
+            Ui.Field<CheckBox>(list, "cbDelete").Checked = true;
+            // Space toggles the selected event's check and leaves the selection as it is.
+            Ui.Run(() => list.ShowDialog(), popup =>
+            {
+                listEvents.SetItemChecked(3, false);
+                popup.BeginInvoke((Action)popup.Close);
+            });
+            Assert.False(listDone.Enabled);
 
             TxnEventPopupDialog txn = new TxnEventPopupDialog();
             Button txnDone = Ui.Field<Button>(txn, "btDone");
@@ -251,6 +265,12 @@ namespace Tests
             Assert.False(txnDone.Enabled);
             Ui.Field<CheckBox>(txn, "cbAdd").Checked = true;
             Assert.True(txnDone.Enabled);
+            Ui.Run(() => txn.ShowDialog(), popup =>
+            {
+                txnEvents.SetItemChecked(3, false);
+                popup.BeginInvoke((Action)popup.Close);
+            });
+            Assert.False(txnDone.Enabled);
         }
 
         [Fact]

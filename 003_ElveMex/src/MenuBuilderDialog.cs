@@ -361,6 +361,8 @@ namespace ElveMex
 			{
 				node = new TreeNode(sAppName + " : ");
 				tag = 1;
+				// Only a top-level item shows the app name; AppName retitles it.
+				menuInfo = node;
 			}
 
 			node.ForeColor = editable;
@@ -373,7 +375,6 @@ namespace ElveMex
 			treeView.SelectedNode.Nodes.Insert(treeView.SelectedNode.Nodes.Count - tag, node);
 
 			treeView.SelectedNode = node;
-			menuInfo = node;
 			enableAll(true);
 		}
 
@@ -625,7 +626,7 @@ namespace ElveMex
 		// Generate code for a QB menu...
 		private void generateMenu(MenuItemType menu, ENAddToMenu menuEnum)
 		{
-			addLine("singleMenu = new MenuItemType(\"" + menu.RawMenuText + "\", \"" + menu.EventTag + "\");");
+			addLine("singleMenu = new MenuItemType(" + quote(menu.RawMenuText) + ", " + quote(menu.EventTag) + ");");
 			addLine("singleMenu.VisibleIf = new ENVisibleIf[] " + menu.genVisibleIfCode(true) + ";");
 			addLine("singleMenu.VisibleIfNot = new ENVisibleIfNot[] " + menu.genVisibleIfNotCode(true) + ";");
 			addLine("singleMenu.EnabledIf = new ENEnabledIf[] " + menu.genEnableIfCode(true) + ";");
@@ -657,12 +658,18 @@ namespace ElveMex
 
 		private void generateSubMenuMenu(MenuItemType menu, String idx)
 		{
-			addLine(idx + " = new MenuItemType(\"" + menu.RawMenuText + "\", \"" + menu.EventTag + "\");");
+			addLine(idx + " = new MenuItemType(" + quote(menu.RawMenuText) + ", " + quote(menu.EventTag) + ");");
 
 			addLine(idx + ".VisibleIf = new ENVisibleIf[] " + menu.genVisibleIfCode(true) + ";");
 			addLine(idx + ".VisibleIfNot = new ENVisibleIfNot[] " + menu.genVisibleIfNotCode(true) + ";");
 			addLine(idx + ".EnabledIf = new ENEnabledIf[] " + menu.genEnableIfCode(true) + ";");
 			addLine(idx + ".EnabledIfNot = new ENEnabledIfNot[] " + menu.genEnableIfNotCode(true) + ";");
+		}
+
+		// Text as a C# string literal, so quotes and backslashes survive into the generated code...
+		private static string quote(string text)
+		{
+			return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 		}
 
 		// Gets the node pointer...

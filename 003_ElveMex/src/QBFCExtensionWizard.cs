@@ -4,6 +4,7 @@ using Microsoft.VisualStudio.TemplateWizard;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms.Design;
 
 namespace ElveMex
@@ -91,7 +92,7 @@ namespace ElveMex
 
             // Each project item name carries a qualifier per project type; keep or remove the
             // program file variants and rename the kept one.
-            foreach (ProjectItem projectItem in project.ProjectItems)
+            foreach (ProjectItem projectItem in project.ProjectItems.Cast<ProjectItem>().ToList())
             {
                 // With the COM server the events variant becomes Program.cs. Without it the
                 // no-events variant does, and the Subscription Framework item is removed too.
@@ -126,7 +127,7 @@ namespace ElveMex
             if (!bAddComServer)
             {
                 VSLangProj.VSProject proj = (VSLangProj.VSProject)project.Object;
-                foreach (VSLangProj.Reference refProj in proj.References)
+                foreach (VSLangProj.Reference refProj in proj.References.Cast<VSLangProj.Reference>().ToList())
                 {
                     // Only these three references are removed; every other reference stays.
                     switch (refProj.Name)
@@ -194,7 +195,7 @@ namespace ElveMex
                 replacementsDictionary["$com_server_guid$"] = (string)vsApp.Globals["$com_server_guid$"];
                 replacementsDictionary["$using_com_server$"] = "using COMEventHandler;";
                 replacementsDictionary["$using_events_ref$"] = "using QBSDKEVENTLib;";
-                projectName.Replace(' ', '_');
+                projectName = projectName.Replace(' ', '_');
                 
                 replacementsDictionary["$com_class_id_reference$"] = ClassIDRef;
 

@@ -1,6 +1,6 @@
 // Part of the Visual Studio stand-in: a project as a template creates it, with its items, its
-// properties and (through Object) its references. Removing an item or a reference while a wizard
-// walks the collection works, as in Visual Studio: the walk goes over the collection as it was.
+// properties and (through Object) its references. As in Visual Studio, a walk over items or
+// references goes by position over the live collection: removing one moves the next into its place.
 // Members no wizard calls throw NotImplementedException.
 using System;
 using System.Collections;
@@ -55,7 +55,16 @@ namespace VisualStudio
 
     public class DteProjectItems : List<ProjectItem>, ProjectItems
     {
-        public new IEnumerator GetEnumerator() => ToArray().GetEnumerator();
+        public new IEnumerator GetEnumerator() => Walk(this);
+
+        /// <summary>
+        /// Goes by position, as a COM collection's enumerator does, over whatever the list holds.
+        /// </summary>
+        public static IEnumerator Walk(IList list)
+        {
+            for (int i = 0; i < list.Count; i++)
+                yield return list[i];
+        }
 
         public ProjectItem Item(object index) => throw new NotImplementedException();
         public ProjectItem AddFromFile(string FileName) => throw new NotImplementedException();
@@ -172,7 +181,7 @@ namespace VisualStudio
 
     public class LangReferences : List<Reference>, References
     {
-        public new IEnumerator GetEnumerator() => ToArray().GetEnumerator();
+        public new IEnumerator GetEnumerator() => DteProjectItems.Walk(this);
 
         /// <summary>
         /// Adds the reference to an assembly; here the path is the assembly's name.

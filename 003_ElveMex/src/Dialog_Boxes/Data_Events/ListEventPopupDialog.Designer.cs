@@ -48,6 +48,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.clbListEvents.Size = new System.Drawing.Size(252, 94);
             this.clbListEvents.TabIndex = 0;
             this.clbListEvents.SelectedValueChanged += new System.EventHandler(this.clbListEvents_SelectedValueChanged);
+            this.clbListEvents.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clbListEvents_ItemCheck);
             // 
             // label1
             // 

@@ -250,6 +250,17 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         }
 
         /// <summary>
+        /// A check can change without the selection (Space on the selected event). ItemCheck comes
+        /// before the new state is set, so Done is re-evaluated once it is. Before the popup is
+        /// shown, the EventObj setter leaves Done right itself.
+        /// </summary>
+        private void clbListEvents_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(setEnable));
+        }
+
+        /// <summary>
         /// Done is enabled only when at least one operation and at least one event are checked, as
         /// the prompt text requires.
         /// </summary>

@@ -72,6 +72,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.clbTxnEvents.Size = new System.Drawing.Size(252, 94);
             this.clbTxnEvents.TabIndex = 0;
             this.clbTxnEvents.SelectedIndexChanged += new System.EventHandler(this.clbTxnEvents_SelectedIndexChanged);
+            this.clbTxnEvents.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clbTxnEvents_ItemCheck);
             // 
             // label1
             // 
@@ -398,6 +399,17 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         private void clbTxnEvents_SelectedIndexChanged(object sender, EventArgs e)
         {
             setEnable();
+        }
+
+        /// <summary>
+        /// A check can change without the selection (Space on the selected item). ItemCheck comes
+        /// before the new state is set, so Done is re-evaluated once it is. Before the popup is
+        /// shown, the EventObj setter leaves Done right itself.
+        /// </summary>
+        private void clbTxnEvents_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(setEnable));
         }
     }
 }
