@@ -28,7 +28,7 @@ namespace ElveMex
                 // false.
                 if (runKind == WizardRunKind.AsNewProject)
                 {
-                    performReplacements((DTE2)automationObject, replacementsDictionary);
+                    performReplacements(app, replacementsDictionary);
                 }
             }
             else

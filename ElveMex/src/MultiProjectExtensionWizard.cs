@@ -52,7 +52,7 @@ namespace ElveMex
 				// Dialogs run only for the multi-project run; other run kinds do nothing here.
 				if (runKind == WizardRunKind.AsMultiProject)
 				{
-					runWizard((DTE2)automationObject, replacementsDictionary);
+					runWizard(vsApp, replacementsDictionary);
 				}
 			}
 			else

@@ -70,7 +70,7 @@ namespace ElveMex
 			{
                 if (runKind == WizardRunKind.AsNewProject)
                 {
-					performReplacements( (DTE2) automationObject, replacementsDictionary );
+					performReplacements( app, replacementsDictionary );
 				}
 			} 
 			else 

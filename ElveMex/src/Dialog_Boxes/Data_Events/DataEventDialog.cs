@@ -255,7 +255,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
 
             // The Tag holds the event object. Edit, delete, the context menu and generateCode all
             // recognise event nodes by this Tag alone.
-            eventParent.Tag = (object)dialog.EventObj;
+            eventParent.Tag = dialog.EventObj;
             eventParent.Nodes.Add(triggerList);
             eventParent.Nodes.Add(opList);
 
