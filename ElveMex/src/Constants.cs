@@ -52,10 +52,6 @@ namespace ElveMex
 		public const string COMID_CODE = "$com_class_id_reference$";
 		public const string USING_EVENTS_REF	= "$using_events_ref$";
 		public const string LOGGING_CODE	= "$logging_code$";
-		/// <summary>
-		/// finishWizard writes "10" under this key itself instead of using QBFC_TARGET_VERSION, so
-		/// a version change has to be made in both places.
-		/// </summary>
 		public const string QBFC_VER = "$qbfc_version$";
 		public const string MENU_CODE		= "$generated_menu_code$";
 		public const string MENU_EVENTS_REG_CODE = "$menu_events_registration_code$";

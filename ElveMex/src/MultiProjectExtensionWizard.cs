@@ -284,7 +284,7 @@ namespace ElveMex
 			// e.g. a\b becomes a\\b.
 			vsApp.Globals["$reg_key$"] = entry.RegKey.Replace("\\", "\\\\");
 			vsApp.Globals["$subscription_guid$"] = entry.ProjGuid;
-			vsApp.Globals["$qbfc_version$"] = "10";
+			vsApp.Globals["$qbfc_version$"] = Constants.QBFC_TARGET_VERSION;
 
 			if(entry.AddComServer)
 			{
