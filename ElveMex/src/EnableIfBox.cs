@@ -63,9 +63,9 @@ namespace ElveMex
 
 		private void initListBox()
 		{
-            foreach(string idx in this._qualifier.Keys)
+            foreach(string key in this._qualifier.Keys)
 			{
-				this.getSettingsBox().Items.Add(idx);
+				this.getSettingsBox().Items.Add(key);
 			}
 		}
 

@@ -73,7 +73,7 @@ namespace ElveMex
 		private ToolStripMenuItem miAddMenu;
 		private ToolStripMenuItem miAddSubMenu;
 		private ToolStripMenuItem miDeleteNode;
-		private TextBox textBox1;
+		private TextBox tbInstructions;
 
 		// Constructor
 		public MenuBuilderDialog()
@@ -128,17 +128,17 @@ namespace ElveMex
 			visibleIf.TabIndex = 7;
 
 			visibleIfNot.Location = new Point(2, 90);
-			visibleIfNot.Name = "visibleIf";
+			visibleIfNot.Name = "visibleIfNot";
 			visibleIfNot.Size = new Size(190, 70);
 			visibleIfNot.TabIndex = 7;
 
 			enableIf.Location = new Point(2, 165);
-			enableIf.Name = "visibleIf";
+			enableIf.Name = "enableIf";
 			enableIf.Size = new Size(190, 70);
 			enableIf.TabIndex = 7;
 
 			enableIfNot.Location = new Point(2, 240);
-			enableIfNot.Name = "visibleIf";
+			enableIfNot.Name = "enableIfNot";
 			enableIfNot.Size = new Size(190, 70);
 			enableIfNot.TabIndex = 7;
 
@@ -889,7 +889,7 @@ namespace ElveMex
 			this.miAddMenu = new ToolStripMenuItem();
 			this.miAddSubMenu = new ToolStripMenuItem();
 			this.miDeleteNode = new ToolStripMenuItem();
-			this.textBox1 = new TextBox();
+			this.tbInstructions = new TextBox();
 			this.gbProperties.SuspendLayout();
 			this.contextMenuStrip.SuspendLayout();
 			this.SuspendLayout();
@@ -1048,25 +1048,25 @@ namespace ElveMex
 			this.miDeleteNode.ToolTipText = "Delete the currently selected node";
 			this.miDeleteNode.Click += new EventHandler(this.miDeleteNode_Click);
 			//
-			// textBox1
+			// tbInstructions
 			//
-			this.textBox1.BorderStyle = BorderStyle.None;
-			this.textBox1.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.textBox1.Location = new Point(253, 146);
-			this.textBox1.Multiline = true;
-			this.textBox1.Name = "textBox1";
-			this.textBox1.ReadOnly = true;
-			this.textBox1.Size = new Size(201, 56);
-			this.textBox1.TabIndex = 11;
-			this.textBox1.Text = "Right-click an element in the tree and the select the desired operation from the context menu.";
-			this.textBox1.TextAlign = HorizontalAlignment.Center;
+			this.tbInstructions.BorderStyle = BorderStyle.None;
+			this.tbInstructions.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.tbInstructions.Location = new Point(253, 146);
+			this.tbInstructions.Multiline = true;
+			this.tbInstructions.Name = "tbInstructions";
+			this.tbInstructions.ReadOnly = true;
+			this.tbInstructions.Size = new Size(201, 56);
+			this.tbInstructions.TabIndex = 11;
+			this.tbInstructions.Text = "Right-click an element in the tree and the select the desired operation from the context menu.";
+			this.tbInstructions.TextAlign = HorizontalAlignment.Center;
 			//
 			// MenuBuilderDialog
 			//
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(463, 576);
-			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.tbInstructions);
 			this.Controls.Add(this.btCancel);
 			this.Controls.Add(this.treeView);
 			this.Controls.Add(this.btBack);

@@ -10,7 +10,7 @@ namespace ElveMex.Menu_Framework
 	public class MenuItemType
 	{
 		private string _menuText;
-		private string _basicMenuText;
+		private string _rawMenuText;
 		private string _eventTag;
 		/// <summary>
 		/// The condition arrays start empty rather than null so the gen* methods can loop over them
@@ -52,8 +52,8 @@ namespace ElveMex.Menu_Framework
 
 		public string RawMenuText 
 		{
-			get {return _basicMenuText;}
-			set {this._basicMenuText = value;}
+			get {return _rawMenuText;}
+			set {this._rawMenuText = value;}
 		}
 
 		public string EventTag 

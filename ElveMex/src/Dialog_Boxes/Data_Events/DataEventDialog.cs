@@ -58,7 +58,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         private System.Windows.Forms.GroupBox gbDeliveryOwnEvents;
         private System.Windows.Forms.ToolStripMenuItem miEditDataEvent;
         private System.Windows.Forms.ToolStripMenuItem miDeleteDataEvent;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox tbInstructions;
 
         public DataEventDialog()
         {
@@ -92,7 +92,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             miEditDataEvent.Enabled = false;
             miDeleteDataEvent.Enabled = false;
 
-            // The menu is shown only from treeDataEvents_MouseUp, after a non-null node is
+            // The menu is shown only from treeView_MouseUp, after a non-null node is
             // selected, so SelectedNode is set here.
             object nodeTag = treeView.SelectedNode.Tag;
 
@@ -116,7 +116,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             }
         }
 
-        private void treeDataEvents_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void treeView_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -539,11 +539,11 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         private void InitializeComponent() 
         {
             this.components = new System.ComponentModel.Container();
-            System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("List Data Event List");
-            System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("Transaction Data Event List");
-            System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode("Data Events", new System.Windows.Forms.TreeNode[] {
-            treeNode6,
-            treeNode7});
+            System.Windows.Forms.TreeNode listNode = new System.Windows.Forms.TreeNode("List Data Event List");
+            System.Windows.Forms.TreeNode txnNode = new System.Windows.Forms.TreeNode("Transaction Data Event List");
+            System.Windows.Forms.TreeNode parentNode = new System.Windows.Forms.TreeNode("Data Events", new System.Windows.Forms.TreeNode[] {
+            listNode,
+            txnNode});
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DataEventDialog));
             this.btCancel = new System.Windows.Forms.Button();
             this.btBack = new System.Windows.Forms.Button();
@@ -564,7 +564,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.gbDeliveryPolicy = new System.Windows.Forms.GroupBox();
             this.gbTrackLostEvents = new System.Windows.Forms.GroupBox();
             this.gbDeliveryOwnEvents = new System.Windows.Forms.GroupBox();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.tbInstructions = new System.Windows.Forms.TextBox();
             this.contextMenuStrip.SuspendLayout();
             this.gbDeliveryPolicy.SuspendLayout();
             this.gbTrackLostEvents.SuspendLayout();
@@ -617,23 +617,23 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             // 
             this.treeView.Location = new System.Drawing.Point(12, 12);
             this.treeView.Name = "treeView";
-            treeNode6.Name = "ListNode";
-            treeNode6.Tag = "ListList";
-            treeNode6.Text = "List Data Event List";
-            treeNode6.ToolTipText = "Right-click to add new events";
-            treeNode7.Name = "TxnNode";
-            treeNode7.Tag = "TransactionList";
-            treeNode7.Text = "Transaction Data Event List";
-            treeNode7.ToolTipText = "Right-click to add new events";
-            treeNode8.Name = "ParentNode";
-            treeNode8.Tag = "Root";
-            treeNode8.Text = "Data Events";
-            treeNode8.ToolTipText = "Right-click to add new events";
+            listNode.Name = "ListNode";
+            listNode.Tag = "ListList";
+            listNode.Text = "List Data Event List";
+            listNode.ToolTipText = "Right-click to add new events";
+            txnNode.Name = "TxnNode";
+            txnNode.Tag = "TransactionList";
+            txnNode.Text = "Transaction Data Event List";
+            txnNode.ToolTipText = "Right-click to add new events";
+            parentNode.Name = "ParentNode";
+            parentNode.Tag = "Root";
+            parentNode.Text = "Data Events";
+            parentNode.ToolTipText = "Right-click to add new events";
             this.treeView.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            treeNode8});
+            parentNode});
             this.treeView.Size = new System.Drawing.Size(234, 510);
             this.treeView.TabIndex = 15;
-            this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeDataEvents_MouseUp);
+            this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseUp);
             // 
             // rbDeliverOwnFalse
             // 
@@ -773,19 +773,19 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.gbDeliveryOwnEvents.TabStop = false;
             this.gbDeliveryOwnEvents.Text = "Delivery Own Events";
             // 
-            // textBox1
+            // tbInstructions
             // 
-            this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBox1.Location = new System.Drawing.Point(252, 271);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new System.Drawing.Size(199, 123);
-            this.textBox1.TabIndex = 21;
-            this.textBox1.Text = "Right-click an element in the tree and the select the desired operation from the " +
+            this.tbInstructions.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbInstructions.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbInstructions.Location = new System.Drawing.Point(252, 271);
+            this.tbInstructions.Multiline = true;
+            this.tbInstructions.Name = "tbInstructions";
+            this.tbInstructions.ReadOnly = true;
+            this.tbInstructions.Size = new System.Drawing.Size(199, 123);
+            this.tbInstructions.TabIndex = 21;
+            this.tbInstructions.Text = "Right-click an element in the tree and the select the desired operation from the " +
                 "context menu.";
-            this.textBox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.tbInstructions.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // DataEventDialog
             // 
@@ -793,7 +793,7 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btCancel;
             this.ClientSize = new System.Drawing.Size(463, 576);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.tbInstructions);
             this.Controls.Add(this.treeView);
             this.Controls.Add(this.gbDeliveryOwnEvents);
             this.Controls.Add(this.gbTrackLostEvents);

@@ -29,12 +29,12 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         private void InitializeComponent()
         {
             this.clbListEvents = new System.Windows.Forms.CheckedListBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbEvents = new System.Windows.Forms.Label();
             this.cbAdd = new System.Windows.Forms.CheckBox();
             this.cbModify = new System.Windows.Forms.CheckBox();
             this.cbDelete = new System.Windows.Forms.CheckBox();
             this.cbMerge = new System.Windows.Forms.CheckBox();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.tbOperationsPrompt = new System.Windows.Forms.TextBox();
             this.btDone = new System.Windows.Forms.Button();
             this.btCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -50,14 +50,14 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.clbListEvents.SelectedValueChanged += new System.EventHandler(this.clbListEvents_SelectedValueChanged);
             this.clbListEvents.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clbListEvents_ItemCheck);
             // 
-            // label1
+            // lbEvents
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 21);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(76, 13);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Select Events:";
+            this.lbEvents.AutoSize = true;
+            this.lbEvents.Location = new System.Drawing.Point(12, 21);
+            this.lbEvents.Name = "lbEvents";
+            this.lbEvents.Size = new System.Drawing.Size(76, 13);
+            this.lbEvents.TabIndex = 1;
+            this.lbEvents.Text = "Select Events:";
             // 
             // cbAdd
             // 
@@ -103,16 +103,16 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.cbMerge.UseVisualStyleBackColor = true;
             this.cbMerge.CheckedChanged += new System.EventHandler(this.cbMerge_CheckedChanged);
             // 
-            // textBox1
+            // tbOperationsPrompt
             // 
-            this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBox1.Location = new System.Drawing.Point(15, 146);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new System.Drawing.Size(265, 34);
-            this.textBox1.TabIndex = 6;
-            this.textBox1.Text = "Select the types of operation for which you want to monitor events (at least one " +
+            this.tbOperationsPrompt.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbOperationsPrompt.Location = new System.Drawing.Point(15, 146);
+            this.tbOperationsPrompt.Multiline = true;
+            this.tbOperationsPrompt.Name = "tbOperationsPrompt";
+            this.tbOperationsPrompt.ReadOnly = true;
+            this.tbOperationsPrompt.Size = new System.Drawing.Size(265, 34);
+            this.tbOperationsPrompt.TabIndex = 6;
+            this.tbOperationsPrompt.Text = "Select the types of operation for which you want to monitor events (at least one " +
                 "is required):";
             // 
             // btDone
@@ -147,12 +147,12 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.ControlBox = false;
             this.Controls.Add(this.btCancel);
             this.Controls.Add(this.btDone);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.tbOperationsPrompt);
             this.Controls.Add(this.cbMerge);
             this.Controls.Add(this.cbDelete);
             this.Controls.Add(this.cbModify);
             this.Controls.Add(this.cbAdd);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lbEvents);
             this.Controls.Add(this.clbListEvents);
             this.Name = "ListEventPopupDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -165,12 +165,12 @@ namespace ElveMex.Dialog_Boxes.Data_Events
         #endregion
 
         private System.Windows.Forms.CheckedListBox clbListEvents;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lbEvents;
         private System.Windows.Forms.CheckBox cbAdd;
         private System.Windows.Forms.CheckBox cbModify;
         private System.Windows.Forms.CheckBox cbDelete;
         private System.Windows.Forms.CheckBox cbMerge;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox tbOperationsPrompt;
         private System.Windows.Forms.Button btDone;
         private System.Windows.Forms.Button btCancel;
     }

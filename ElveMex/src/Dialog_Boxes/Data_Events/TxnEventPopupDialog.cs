@@ -26,11 +26,11 @@ namespace ElveMex.Dialog_Boxes.Data_Events
 
 		private System.ComponentModel.Container components = null;
 		private CheckedListBox clbTxnEvents;
-		private Label label1;
+		private Label lbEvents;
 		private CheckBox cbAdd;
 		private CheckBox cbModify;
 		private CheckBox cbDelete;
-		private TextBox textBox1;
+		private TextBox tbOperationsPrompt;
 		private Button btDone;
         private Button btCancel;
 
@@ -54,11 +54,11 @@ namespace ElveMex.Dialog_Boxes.Data_Events
 		private void InitializeComponent()
 		{
             this.clbTxnEvents = new System.Windows.Forms.CheckedListBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbEvents = new System.Windows.Forms.Label();
             this.cbAdd = new System.Windows.Forms.CheckBox();
             this.cbModify = new System.Windows.Forms.CheckBox();
             this.cbDelete = new System.Windows.Forms.CheckBox();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.tbOperationsPrompt = new System.Windows.Forms.TextBox();
             this.btDone = new System.Windows.Forms.Button();
             this.btCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -74,14 +74,14 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.clbTxnEvents.SelectedIndexChanged += new System.EventHandler(this.clbTxnEvents_SelectedIndexChanged);
             this.clbTxnEvents.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.clbTxnEvents_ItemCheck);
             // 
-            // label1
+            // lbEvents
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 21);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(76, 13);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Select Events:";
+            this.lbEvents.AutoSize = true;
+            this.lbEvents.Location = new System.Drawing.Point(12, 21);
+            this.lbEvents.Name = "lbEvents";
+            this.lbEvents.Size = new System.Drawing.Size(76, 13);
+            this.lbEvents.TabIndex = 1;
+            this.lbEvents.Text = "Select Events:";
             // 
             // cbAdd
             // 
@@ -116,16 +116,16 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.cbDelete.UseVisualStyleBackColor = true;
             this.cbDelete.CheckedChanged += new System.EventHandler(this.cbDelete_CheckedChanged);
             // 
-            // textBox1
+            // tbOperationsPrompt
             // 
-            this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBox1.Location = new System.Drawing.Point(15, 146);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new System.Drawing.Size(265, 34);
-            this.textBox1.TabIndex = 6;
-            this.textBox1.Text = "Select the types of operation for which you want to monitor events (at least one" +
+            this.tbOperationsPrompt.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbOperationsPrompt.Location = new System.Drawing.Point(15, 146);
+            this.tbOperationsPrompt.Multiline = true;
+            this.tbOperationsPrompt.Name = "tbOperationsPrompt";
+            this.tbOperationsPrompt.ReadOnly = true;
+            this.tbOperationsPrompt.Size = new System.Drawing.Size(265, 34);
+            this.tbOperationsPrompt.TabIndex = 6;
+            this.tbOperationsPrompt.Text = "Select the types of operation for which you want to monitor events (at least one" +
                 " is required):";
             // 
             // btDone
@@ -160,11 +160,11 @@ namespace ElveMex.Dialog_Boxes.Data_Events
             this.ControlBox = false;
             this.Controls.Add(this.btCancel);
             this.Controls.Add(this.btDone);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.tbOperationsPrompt);
             this.Controls.Add(this.cbDelete);
             this.Controls.Add(this.cbModify);
             this.Controls.Add(this.cbAdd);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lbEvents);
             this.Controls.Add(this.clbTxnEvents);
             this.Name = "TxnEventPopupDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -248,9 +248,9 @@ namespace ElveMex.Dialog_Boxes.Data_Events
 
         private void initListBox()
         {
-            foreach (string idx in _txnEventType.Keys)
+            foreach (string key in _txnEventType.Keys)
             {
-                clbTxnEvents.Items.Add(idx);
+                clbTxnEvents.Items.Add(key);
             }
         }
 
