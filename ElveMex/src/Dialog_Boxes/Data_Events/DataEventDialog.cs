@@ -7,7 +7,8 @@ using Interop.QBFC10;
 namespace ElveMex.Dialog_Boxes.Data_Events
 {
     /// <summary>
-    /// Summary description for DataEventDialog.
+    /// Wizard page for data events: list and transaction event subscriptions kept in a tree, and
+    /// the delivery policies for all of them.
     /// </summary>
     public class DataEventDialog : DialogBase
     {   [System.Runtime.InteropServices.DllImport("user32.dll")]
